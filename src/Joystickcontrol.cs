@@ -33,7 +33,7 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 
 	private void Start()
 	{
-		PlayerPrefs.SetString("selectedbus", "bus1");
+		PlayerPrefs.SetString("selectedbus", "bus" + PlayerPrefs.GetInt("BikeNo", 1));
 		string selectedBus = PlayerPrefs.GetString("selectedbus");
 		if (selectedBus.Equals("bus1"))
 		{

@@ -9,8 +9,9 @@ public class buttonJumpAnimation : MonoBehaviour {
 	bool jump ;
 	// Use this for initialization
 	void Start () {
-		// Resets the saved choice to 1 each time this component starts.
-		PlayerPrefs.SetInt ("BikeNo", 1);
+		// The saved choice is 1 until a bus is chosen.
+		if (!PlayerPrefs.HasKey ("BikeNo"))
+			PlayerPrefs.SetInt ("BikeNo", 1);
 	}
 	
 	// Update is called once per frame

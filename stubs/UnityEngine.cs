@@ -203,7 +203,7 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 
-		public static int GetInt(string key) => prefs.TryGetValue(key, out var v) && v is int i ? i : 0;
+		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static string GetString(string key) => prefs.TryGetValue(key, out var v) && v is string s ? s : "";
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
@@ -251,6 +251,7 @@ namespace UnityEngine
 		static readonly List<(float due, IEnumerator routine)> waiting = new List<(float, IEnumerator)>();
 		static int frame;
 
+		// A level load: PlayerPrefs stay.
 		public static void Reset()
 		{
 			objects.Clear();
@@ -258,7 +259,6 @@ namespace UnityEngine
 			frame = 0;
 			Time.time = 0f;
 			Input.Reset();
-			PlayerPrefs.DeleteAll();
 			Application.loadedLevelName = Application.openedURL = null;
 		}
 

@@ -10,7 +10,11 @@ using Xunit;
 // Each job played from the example's scene with the player's actions.
 public class Jobs
 {
-	public Jobs() { Scene.Load(); }
+	public Jobs()
+	{
+		PlayerPrefs.DeleteAll();
+		Scene.Load();
+	}
 
 	static void Play(params string[] actions)
 	{
@@ -76,6 +80,9 @@ public class Jobs
 		Assert.Equal("Jump", Clip("bus4"));
 		Play("wait 0.2");
 		Assert.Equal(1, PlayerPrefs.GetInt("GameStart"));
+		Play("send select OnMouseDown");
+		Scene.Load();
+		Assert.Same(O("bus3"), Script<buttonJumpAnimation>("jumpbutton").mainobj);
 	}
 
 	[Fact]
@@ -93,6 +100,9 @@ public class Jobs
 		Play("axis Horizontal 0.3", "axis Vertical -0.4", "send joystick OnPointerUp");
 		Assert.Equal((0.3f, -0.4f), (stick.Horizontal(), stick.Vertical()));
 		Assert.Equal(new Vector2(), knob.anchoredPosition);
+		Play("send select OnMouseDown");
+		Scene.Load();
+		Assert.Same(O("bus3"), Script<Joystickcontrol>("joystick").cube);
 	}
 
 	[Fact]

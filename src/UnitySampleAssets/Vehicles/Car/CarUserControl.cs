@@ -17,6 +17,7 @@ namespace UnitySampleAssets.Vehicles.Car
         public float h;
         private float count;
         private bool jump;
+        private bool jumpPressed;
         private void Awake()
         {
             // get the car controller
@@ -69,8 +70,9 @@ namespace UnitySampleAssets.Vehicles.Car
             }
            
            
-           if (Input.GetKeyDown("space"))
+           if (jumpPressed)
             {
+                jumpPressed = false;
                 jump = true;
                 JumpSound.SetActive(true);
                 horseRunAnim.animation.Play("Jump");
@@ -80,6 +82,10 @@ namespace UnitySampleAssets.Vehicles.Car
             }
           
             car.Move(h, v);
+        }
+        private void Update()
+        {
+            if (Input.GetKeyDown("space")) jumpPressed = true;
         }
         void jumptime()
         {
