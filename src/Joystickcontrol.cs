@@ -57,7 +57,7 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 		}
 		bgimage = GetComponent<Image>();
 		// The first child must carry the knob Image.
-		joystickImage = base.transform.GetChild(0).GetComponent<Image>();
+		joystickImage = transform.GetChild(0).GetComponent<Image>();
 	}
 
 	public virtual void OnDrag(PointerEventData ped)
@@ -71,7 +71,7 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			// image's pivot is its bottom-right corner.
 			inputVector = new Vector3(localPoint.x * 2f + 1f, 0f, localPoint.y * 2f - 1f);
 			// Clamps to the unit circle: a corner drag of (1, 1) becomes about (0.71, 0.71).
-			inputVector = ((!(inputVector.magnitude > 1f)) ? inputVector : inputVector.normalized);
+			inputVector = (inputVector.magnitude > 1f) ? inputVector.normalized : inputVector;
 			joystickImage.rectTransform.anchoredPosition = new Vector3(inputVector.x * (bgimage.rectTransform.sizeDelta.x / 4f), inputVector.z * (bgimage.rectTransform.sizeDelta.y / 4f));
 		}
 	}
@@ -117,10 +117,10 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			jumpHurdle1[i].enabled = false;
 			jumpHurdle2[i].enabled = false;
 		}
-		StartCoroutine(Example());
+		StartCoroutine(EndJump());
 	}
 
-	private IEnumerator Example()
+	private IEnumerator EndJump()
 	{
 		yield return new WaitForSeconds(1.5f);
 		for (int i = 0; i < jumpHurdlemain.Length; i++)
