@@ -9,7 +9,7 @@ public class bus_selection_manage : MonoBehaviour {
 	public GameObject bus3;
 	public GameObject bus4;
 	public GameObject bus5;
-	private int busname;
+	private int busnumber;
 	void Start () {
 	
 	}
@@ -25,31 +25,31 @@ public class bus_selection_manage : MonoBehaviour {
 		// The checks run in order, so if several buses are active the highest number wins.
 		if (bus1.activeInHierarchy) 
 		{
-			busname = 1;
+			busnumber = 1;
 		}
 
 		if (bus2.activeInHierarchy) 
 		{
-			busname = 2;
+			busnumber = 2;
 		}
 		
 		if (bus3.activeInHierarchy) 
 		{
-			busname = 3;
+			busnumber = 3;
 		}
 
 		if (bus4.activeInHierarchy) 
 		{
-			busname = 4;
+			busnumber = 4;
 		}
 		
 		if (bus5.activeInHierarchy) 
 		{
-			busname = 5;
+			busnumber = 5;
 		}
 
-		// If no bus is active, busname keeps its previous value, starting at 0.
-		PlayerPrefs.SetInt ("BikeNo", busname);
+		// If no bus is active, busnumber keeps its previous value, starting at 0.
+		PlayerPrefs.SetInt ("BikeNo", busnumber);
 		Application.LoadLevel ("loadinglevel");
 	}
 
