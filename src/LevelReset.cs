@@ -15,11 +15,11 @@ public class LevelReset : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData data)
     {
         // Resets world rotation, not local. An unassigned car throws and skips the cars after it.
-        car1.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
-        car2.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
-        car3.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
-        car4.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
-        car5.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
+        car1.transform.eulerAngles = Vector3.zero;
+        car2.transform.eulerAngles = Vector3.zero;
+        car3.transform.eulerAngles = Vector3.zero;
+        car4.transform.eulerAngles = Vector3.zero;
+        car5.transform.eulerAngles = Vector3.zero;
     }
 
     // Update is called once per frame

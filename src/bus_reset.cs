@@ -16,6 +16,6 @@ public class bus_reset : MonoBehaviour {
 	/// Sets world rotation to zero on all axes and leaves position unchanged.
 	/// </summary>
 	public void OnMouseDown (){
-		bus.transform.eulerAngles = new Vector3 (0,0,0);
+		bus.transform.eulerAngles = Vector3.zero;
 	}
 }
