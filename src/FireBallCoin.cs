@@ -7,7 +7,6 @@ public class FireBallCoin : MonoBehaviour
 	public Text points;
 
 	private int pointnumber;
-	private string textconverter;
 
 	private bool firsttime = true;
 
@@ -19,7 +18,6 @@ public class FireBallCoin : MonoBehaviour
 
 		// ScoreText must already be assigned in the Inspector, since it is dereferenced here.
 		ScoreText = ScoreText.GetComponent<Text> ();
-		textconverter = string.Empty;
 	}
 	
 	// Update is called once per frame
@@ -52,8 +50,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			// Removes the pickup so it can't be counted on a later contact.
 			Destroy (col.gameObject);
@@ -68,8 +65,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -83,8 +79,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -98,8 +93,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -113,8 +107,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -128,8 +121,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -143,8 +135,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -158,8 +149,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -173,8 +163,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		} 
@@ -188,8 +177,7 @@ public class FireBallCoin : MonoBehaviour
 			else
 				pointnumber += 10;
 
-			textconverter = pointnumber.ToString ();
-			points.text = textconverter;
+			points.text = pointnumber.ToString ();
 
 			Destroy (col.gameObject);
 		}
